@@ -552,6 +552,8 @@ namespace SolvoRio.Library.FormTableColumn
             base.AutoScaleMode = AutoScaleMode.Font;
             this.AutoValidate = AutoValidate.EnableAllowFocusChange;
             base.ClientSize = new Size(0x39e, 0x20f);
+            base.Controls.Add(this.label3);
+            base.Controls.Add(this.lblCount);
             base.Controls.Add(this.gridForm2ColumnListing);
             base.Controls.Add(this.groupInput);
             base.Controls.Add(this.groupControl2);
