@@ -175,7 +175,7 @@ namespace SolvoRio.Library.FormTableColumn
             bool flag = false;
             int count = 0;
             string strSelectQuery = "select count(*) from " + FormPara.TableName + " where " + sprimaryKey1 + "= '" + this.txtCode.Text.Trim().Replace("'", "''") + "'";
-            TableDBAccess.FetchRecord(strSelectQuery);
+            count = Convert.ToInt32(TableDBAccess.FetchRecord(strSelectQuery));
             if (count > 0)
             {
                 MessageBox.Show("The Code is already exist! \nPlease enter new Code.", "Information", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
