@@ -49,7 +49,7 @@ namespace SolvoRio.Library.FormTableColumn.Tests
         public void Typed_list_shows_its_rows_and_saves_new_ones_with_its_type()
         {
             this.Open("X");
-            Assert.Equal(new object[] { "AA" }, this.Grid().Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value));
+            Assert.Equal(new object[] { "AA" }, this.ListedCodes());
             Assert.Equal(new[] { "Save" }, this.Add("XN", "Typed"));
             Assert.Equal("X", Sql("SELECT Type FROM codetable WHERE Code = 'XN'"));
         }
@@ -81,7 +81,7 @@ namespace SolvoRio.Library.FormTableColumn.Tests
         {
             this.Open();
             this.Grid().Parent.Controls.OfType<Panel>().Single().Controls[2].Text = "lph";
-            Assert.Equal(new object[] { "AA" }, this.Grid().Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value));
+            Assert.Equal(new object[] { "AA" }, this.ListedCodes());
         }
 
         [Fact]
@@ -196,10 +196,14 @@ namespace SolvoRio.Library.FormTableColumn.Tests
             return this.Find<Control>("gridForm2ColumnListing").Controls.OfType<DataGridView>().Single();
         }
 
+        private List<object> ListedCodes()
+        {
+            return this.Grid().Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value).ToList();
+        }
+
         private int RowOf(string code)
         {
-            DataGridViewRow row = this.Grid().Rows.Cast<DataGridViewRow>().FirstOrDefault(r => (string)r.Cells[1].Value == code);
-            return row == null ? -1 : row.Index;
+            return this.ListedCodes().IndexOf(code);
         }
 
         private void ClickCell(int row, int column)
