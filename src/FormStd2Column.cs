@@ -106,6 +106,7 @@ namespace SolvoRio.Library.FormTableColumn
                     this.lAdd = false;
                     this.lDel = true;
                     this.DB2Column.DeleteTable(FormTableColumn.FormPara.TableName, ref this.TableDBDataset, TableDBAccess);
+                    this.lblCount.Text = this.TableDBDataset.Tables[FormPara.TableName].Rows.Count.ToString().Trim();
                 }
                 catch (Exception exception)
                 {
@@ -210,7 +211,7 @@ namespace SolvoRio.Library.FormTableColumn
         {
             if (this.TableDBDataset.Tables[FormPara.TableName].Select("SELECT ='true'").Length > 0)
             {
-                DataRow row = this.TableDBDataset.Tables[FormPara.TableName].Rows[this.mPointer[0]];
+                DataRow row = this.TableDBDataset.Tables[FormPara.TableName].Select("SELECT ='true'")[0];
                 row["SELECT"] = false;
             }
         }
@@ -619,20 +620,31 @@ namespace SolvoRio.Library.FormTableColumn
 
         private void repositoryItemCheckEdit2_Click(object sender, EventArgs e)
         {
-            int rowHandle = Convert.ToInt32(this.gridView2.FocusedRowHandle);
+            DataRow dr = this.gridView2.GetDataRow(Convert.ToInt32(this.gridView2.FocusedRowHandle));
+            if (dr == null)
+            {
+                return;
+            }
+            int rowIndex = this.TableDBDataset.Tables[FormPara.TableName].Rows.IndexOf(dr);
             if (this.mPointer.Length > 0)
             {
-                if (this.mPointer[0] != rowHandle)
+                if (this.mPointer[0] != rowIndex)
                 {
-                    this.TableDBDataset.Tables[FormPara.TableName].Rows[this.mPointer[0]]["SELECT"] = false;
-                    this.mPointer[0] = rowHandle;
+                    foreach (DataRow row in this.TableDBDataset.Tables[FormPara.TableName].Select("SELECT ='true'"))
+                    {
+                        if (row != dr)
+                        {
+                            row["SELECT"] = false;
+                        }
+                    }
+                    this.mPointer[0] = rowIndex;
                 }
             }
             else
             {
-                this.mPointer[0] = rowHandle;
+                this.mPointer[0] = rowIndex;
             }
-            this.DisplayRecord(this.gridView2.GetDataRow(rowHandle));
+            this.DisplayRecord(dr);
         }
 
         private void txtCode_Leave(object sender, EventArgs e)

@@ -72,15 +72,19 @@ namespace SolvoRio.Library.FormTableColumn.Tests
             this.Open();
             this.ClickCell(this.RowOf("AA"), 0);
             this.ClickCell(this.RowOf("BB"), 0);
-            Assert.Equal(new[] { "BB" }, this.form.TableDBDataset.Tables["codetable"].Select("Select = 'true'").Select(r => (string)r["Code"]));
+            Assert.Equal(new[] { "BB" }, this.Ticked());
             Assert.Equal("BB", this.Find<Control>("txtCode").Text);
+            this.ClickCell(this.RowOf("AA"), 0);
+            this.Filter("eta");
+            this.ClickCell(this.RowOf("BB"), 0);
+            Assert.Equal(new[] { "BB" }, this.Ticked());
         }
 
         [Fact]
         public void Filter_row_narrows_the_list()
         {
             this.Open();
-            this.Grid().Parent.Controls.OfType<Panel>().Single().Controls[2].Text = "lph";
+            this.Filter("lph");
             Assert.Equal(new object[] { "AA" }, this.ListedCodes());
         }
 
@@ -127,12 +131,15 @@ namespace SolvoRio.Library.FormTableColumn.Tests
         public void Delete_answered_No_keeps_the_row_and_Yes_removes_it()
         {
             this.Open();
-            this.ClickCell(this.RowOf("AA"), 0);
+            this.ClickCell(this.RowOf("BB"), 0);
             Assert.Equal(new[] { "Delete Record" }, this.Answer(DialogResult.No, "btnDelete"));
-            Assert.Equal(1L, Sql("SELECT count(*) FROM codetable WHERE Code = 'AA'"));
+            Assert.Equal(1L, Sql("SELECT count(*) FROM codetable WHERE Code = 'BB'"));
             Assert.Equal(new[] { "Delete Record", "Delete Record" }, this.Answer(DialogResult.Yes, "btnDelete"));
-            Assert.Equal(0L, Sql("SELECT count(*) FROM codetable WHERE Code = 'AA'"));
-            Assert.Equal(-1, this.RowOf("AA"));
+            Assert.Equal(0L, Sql("SELECT count(*) FROM codetable WHERE Code = 'BB'"));
+            Assert.Equal(-1, this.RowOf("BB"));
+            Assert.Equal("1", this.Find<Label>("lblCount").Text);
+            this.ClickCell(this.RowOf("AA"), 0);
+            Assert.Equal(new[] { "AA" }, this.Ticked());
         }
 
         [Fact]
@@ -158,6 +165,11 @@ namespace SolvoRio.Library.FormTableColumn.Tests
             Assert.Equal("", this.Find<Control>("txtCode").Text);
             Assert.True(this.Find<Button>("btnNew").Enabled);
             Assert.False(this.Find<Button>("btnSave").Enabled);
+            this.Filter("eta");
+            this.ClickCell(this.RowOf("BB"), 0);
+            this.Answer(DialogResult.OK, "btnEdit");
+            this.Answer(DialogResult.OK, "btnCancel");
+            Assert.Empty(this.Ticked());
             this.Answer(DialogResult.OK, "btnExit");
             Assert.False(this.form.Visible);
         }
@@ -199,6 +211,17 @@ namespace SolvoRio.Library.FormTableColumn.Tests
         private List<object> ListedCodes()
         {
             return this.Grid().Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value).ToList();
+        }
+
+        private IEnumerable<string> Ticked()
+        {
+            return this.form.TableDBDataset.Tables["codetable"].Select("Select = 'true'").Select(r => (string)r["Code"]);
+        }
+
+        // Types into the Description cell of the grid's filter row.
+        private void Filter(string text)
+        {
+            this.Grid().Parent.Controls.OfType<Panel>().Single().Controls[2].Text = text;
         }
 
         private int RowOf(string code)
