@@ -144,7 +144,7 @@ namespace SolvoRio.Library.FormTableColumn
             this.lDel = false;
             this.SetButtonCall_OnOff(false);
             this.InitInputVariable();
-            this.dxValidationProvider1.Dispose();
+            this.dxValidationProvider1.Clear();
             this.txtCode.Enabled = true;
             this.txtCode.Focus();
             this.txtDesc.Enabled = true;
@@ -156,6 +156,10 @@ namespace SolvoRio.Library.FormTableColumn
 
         private void btnSave_Click(object sender, EventArgs e)
         {
+            if (!this.CheckMandatoryField_ToSave())
+            {
+                return;
+            }
             if (this.lAdd && this.CheckExist())
             {
                 return;
@@ -274,6 +278,10 @@ namespace SolvoRio.Library.FormTableColumn
             if (FormPara.KeyType != "")
             {
                 SetInputValue.sKeyType = FormPara.KeyType;
+            }
+            else
+            {
+                SetInputValue.sKeyType = "";
             }
         }
 

@@ -31,13 +31,6 @@ namespace DevExpress.XtraEditors.DXErrorProvider
             }
             return valid;
         }
-
-        // The form disposes the provider to start afresh, and goes on using it.
-        protected override void Dispose(bool disposing)
-        {
-            this.rules.Clear();
-            this.Clear();
-        }
     }
 
     public abstract class ValidationRuleBase

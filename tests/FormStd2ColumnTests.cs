@@ -52,6 +52,10 @@ namespace SolvoRio.Library.FormTableColumn.Tests
             Assert.Equal(new object[] { "AA" }, this.ListedCodes());
             Assert.Equal(new[] { "Save" }, this.Add("XN", "Typed"));
             Assert.Equal("X", Sql("SELECT Type FROM codetable WHERE Code = 'XN'"));
+            this.form.Dispose();
+            this.Open();
+            Assert.Equal(new[] { "Save" }, this.Add("UN", "Untyped"));
+            Assert.Equal(DBNull.Value, Sql("SELECT Type FROM codetable WHERE Code = 'UN'"));
         }
 
         [Fact]
