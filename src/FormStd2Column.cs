@@ -58,7 +58,7 @@ namespace SolvoRio.Library.FormTableColumn
         public FormStd2Column(string sDBName, ref bool lTrue)
         {
             lTrue = true;
-            sDatabaseName = sDBName.ToString();
+            sDatabaseName = sDBName;
             if (!TableDBAccess.OpenDBConnection("TableDB"))
             {
                 lTrue = false;
@@ -106,7 +106,7 @@ namespace SolvoRio.Library.FormTableColumn
                     this.lAdd = false;
                     this.lDel = true;
                     this.DB2Column.DeleteTable(FormTableColumn.FormPara.TableName, ref this.TableDBDataset, TableDBAccess);
-                    this.lblCount.Text = this.TableDBDataset.Tables[FormPara.TableName].Rows.Count.ToString().Trim();
+                    this.lblCount.Text = this.TableDBDataset.Tables[FormPara.TableName].Rows.Count.ToString();
                 }
                 catch (Exception exception)
                 {
@@ -244,7 +244,7 @@ namespace SolvoRio.Library.FormTableColumn
             this.Text = FormPara.Formlabel;
             if (FormPara.CodeSize > 0)
             {
-                this.txtCode.Size = new Size(Convert.ToInt32(FormPara.CodeSize), 20);
+                this.txtCode.Size = new Size(FormPara.CodeSize, 20);
             }
             this.LoadTable();
         }
@@ -471,42 +471,42 @@ namespace SolvoRio.Library.FormTableColumn
             this.groupControl2.Name = "groupControl2";
             this.groupControl2.Size = new Size(84, 0x18c);
             this.groupControl2.TabIndex = 0x12;
-            this.btnCancel.Image = (Image)Properties.Resources.document_stop;
+            this.btnCancel.Image = Properties.Resources.document_stop;
             this.btnCancel.Location = new Point(8, 0xe2);
             this.btnCancel.Name = "btnCancel";
             this.btnCancel.Size = new Size(0x44, 0x2e);
             this.btnCancel.TabIndex = 0x11;
             this.btnCancel.Text = "Cancel";
             this.btnCancel.Click += new EventHandler(this.btnCancel_Click);
-            this.btnExit.Image = (Image)Properties.Resources.exit24x24x;
+            this.btnExit.Image = Properties.Resources.exit24x24x;
             this.btnExit.Location = new Point(8, 0x14c);
             this.btnExit.Name = "btnExit";
             this.btnExit.Size = new Size(0x43, 0x30);
             this.btnExit.TabIndex = 0x10;
             this.btnExit.Text = "Exit";
             this.btnExit.Click += new EventHandler(this.btnExit_Click);
-            this.btnSave.Image = (Image)Properties.Resources.document_lock1;
+            this.btnSave.Image = Properties.Resources.document_lock1;
             this.btnSave.Location = new Point(8, 0x116);
             this.btnSave.Name = "btnSave";
             this.btnSave.Size = new Size(0x43, 0x30);
             this.btnSave.TabIndex = 15;
             this.btnSave.Text = "Save";
             this.btnSave.Click += new EventHandler(this.btnSave_Click);
-            this.btnDelete.Image = (Image)Properties.Resources.document_delete;
+            this.btnDelete.Image = Properties.Resources.document_delete;
             this.btnDelete.Location = new Point(8, 0x8b);
             this.btnDelete.Name = "btnDelete";
             this.btnDelete.Size = new Size(0x43, 0x30);
             this.btnDelete.TabIndex = 14;
             this.btnDelete.Text = "Delete";
             this.btnDelete.Click += new EventHandler(this.btnDelete_Click);
-            this.btnEdit.Image = (Image)Properties.Resources.document_edit;
+            this.btnEdit.Image = Properties.Resources.document_edit;
             this.btnEdit.Location = new Point(8, 0x55);
             this.btnEdit.Name = "btnEdit";
             this.btnEdit.Size = new Size(0x43, 0x30);
             this.btnEdit.TabIndex = 13;
             this.btnEdit.Text = "Edit";
             this.btnEdit.Click += new EventHandler(this.btnEdit_Click);
-            this.btnNew.Image = (Image)Properties.Resources.document_plain_new;
+            this.btnNew.Image = Properties.Resources.document_plain_new;
             this.btnNew.Location = new Point(8, 0x1f);
             this.btnNew.Name = "btnNew";
             this.btnNew.Size = new Size(0x43, 0x30);
@@ -598,9 +598,9 @@ namespace SolvoRio.Library.FormTableColumn
         private void LoadTable()
         {
             string strSelectStatement = "";
-            if (FormPara.KeyType.Trim().ToString() != "")
+            if (FormPara.KeyType.Trim() != "")
             {
-                strSelectStatement = "SELECT Code, Description, Type FROM " + FormPara.TableName + " WHERE TYPE ='" + FormPara.KeyType.Trim().ToString().Replace("'", "''") + "'";
+                strSelectStatement = "SELECT Code, Description, Type FROM " + FormPara.TableName + " WHERE TYPE ='" + FormPara.KeyType.Trim().Replace("'", "''") + "'";
             }
             else
             {
@@ -622,13 +622,13 @@ namespace SolvoRio.Library.FormTableColumn
                     this.TableDBDataset.Tables[FormPara.TableName].Columns.Add(column);
                 }
                 this.gridForm2ColumnListing.DataSource = this.TableDBDataset.Tables[FormPara.TableName];
-                this.lblCount.Text = this.TableDBDataset.Tables[FormPara.TableName].Rows.Count.ToString().Trim();
+                this.lblCount.Text = this.TableDBDataset.Tables[FormPara.TableName].Rows.Count.ToString();
             }
         }
 
         private void repositoryItemCheckEdit2_Click(object sender, EventArgs e)
         {
-            DataRow dr = this.gridView2.GetDataRow(Convert.ToInt32(this.gridView2.FocusedRowHandle));
+            DataRow dr = this.gridView2.GetDataRow(this.gridView2.FocusedRowHandle);
             if (dr == null)
             {
                 return;
