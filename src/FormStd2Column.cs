@@ -65,8 +65,7 @@ namespace SolvoRio.Library.FormTableColumn
             }
             else
             {
-                string[] strArray = new string[] { FormTableColumn.FormPara.TableName };
-                if (!TableDBAccess.CheckDBTable(strArray))
+                if (!TableDBAccess.CheckDBTable(new string[] { FormTableColumn.FormPara.TableName }))
                 {
                     lTrue = false;
                 }
@@ -178,9 +177,8 @@ namespace SolvoRio.Library.FormTableColumn
         public bool CheckExist()
         {
             bool flag = false;
-            int count = 0;
             string strSelectQuery = "select count(*) from " + FormPara.TableName + " where " + sprimaryKey1 + "= '" + this.txtCode.Text.Trim().Replace("'", "''") + "'";
-            count = Convert.ToInt32(TableDBAccess.FetchRecord(strSelectQuery));
+            int count = Convert.ToInt32(TableDBAccess.FetchRecord(strSelectQuery));
             if (count > 0)
             {
                 MessageBox.Show("The Code is already exist! \nPlease enter new Code.", "Information", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -201,14 +199,11 @@ namespace SolvoRio.Library.FormTableColumn
 
         private bool CheckNotEmpty(TextEdit mInput)
         {
-            bool flag = false;
-            DevExpress.XtraEditors.DXErrorProvider.ConditionValidationRule rule1 = new DevExpress.XtraEditors.DXErrorProvider.ConditionValidationRule();
-            rule1.ConditionOperator = DevExpress.XtraEditors.DXErrorProvider.ConditionOperator.IsNotBlank;
-            rule1.ErrorText = "Please enter a value";
-            ValidationRuleBase validationRule = rule1;
-            this.dxValidationProvider1.SetValidationRule(mInput, validationRule);
-            flag = this.dxValidationProvider1.Validate();
-            return flag;
+            ConditionValidationRule rule = new ConditionValidationRule();
+            rule.ConditionOperator = ConditionOperator.IsNotBlank;
+            rule.ErrorText = "Please enter a value";
+            this.dxValidationProvider1.SetValidationRule(mInput, rule);
+            return this.dxValidationProvider1.Validate();
         }
 
         private void ClearCheckSelection()
@@ -287,8 +282,7 @@ namespace SolvoRio.Library.FormTableColumn
 
         private void gridForm2ColumnListing_MouseClick(object sender, MouseEventArgs e)
         {
-            Point point = new Point(e.X, e.Y);
-            DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitInfo info = this.gridView2.CalcHitInfo(point);
+            DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitInfo info = this.gridView2.CalcHitInfo(e.Location);
             DevExpress.XtraGrid.Views.Base.ColumnView mainView = (DevExpress.XtraGrid.Views.Base.ColumnView) this.gridForm2ColumnListing.MainView;
             if (info.RowHandle <= -1)
             {
