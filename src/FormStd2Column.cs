@@ -65,7 +65,7 @@ namespace SolvoRio.Library.FormTableColumn
             }
             else
             {
-                if (!TableDBAccess.CheckDBTable(new string[] { FormTableColumn.FormPara.TableName }))
+                if (!TableDBAccess.CheckDBTable(new string[] { FormPara.TableName }))
                 {
                     lTrue = false;
                 }
@@ -85,7 +85,7 @@ namespace SolvoRio.Library.FormTableColumn
 
         private void btnDelete_Click(object sender, EventArgs e)
         {
-            if (this.TableDBDataset.Tables[FormTableColumn.FormPara.TableName].Select("Select = 'true'").Length <= 0)
+            if (this.TableDBDataset.Tables[FormPara.TableName].Select("Select = 'true'").Length <= 0)
             {
                 MessageBox.Show("No record to delete.\nPlease select a record to delete.", "Delete Action");
             }
@@ -93,7 +93,7 @@ namespace SolvoRio.Library.FormTableColumn
             {
                 if (DialogResult.Yes == MessageBox.Show("Really want to delete the record?", "Delete Record", MessageBoxButtons.YesNo, MessageBoxIcon.Question))
                 {
-                    DataRow[] rowArray = this.TableDBDataset.Tables[FormTableColumn.FormPara.TableName].Select("Select = 'true'");
+                    DataRow[] rowArray = this.TableDBDataset.Tables[FormPara.TableName].Select("Select = 'true'");
                     for (int i = 0; i < rowArray.Length; i++)
                     {
                         rowArray[i].Delete();
@@ -104,7 +104,7 @@ namespace SolvoRio.Library.FormTableColumn
                 {
                     this.lAdd = false;
                     this.lDel = true;
-                    this.DB2Column.DeleteTable(FormTableColumn.FormPara.TableName, ref this.TableDBDataset, TableDBAccess);
+                    this.DB2Column.DeleteTable(FormPara.TableName, ref this.TableDBDataset, TableDBAccess);
                     this.lblCount.Text = this.TableDBDataset.Tables[FormPara.TableName].Rows.Count.ToString();
                 }
                 catch (Exception exception)
@@ -118,7 +118,7 @@ namespace SolvoRio.Library.FormTableColumn
 
         private void btnEdit_Click(object sender, EventArgs e)
         {
-            if (this.TableDBDataset.Tables[FormTableColumn.FormPara.TableName].Select("SELECT ='true'").Length == 0)
+            if (this.TableDBDataset.Tables[FormPara.TableName].Select("SELECT ='true'").Length == 0)
             {
                 MessageBox.Show("No Record Selected", "Edit");
             }
@@ -164,7 +164,7 @@ namespace SolvoRio.Library.FormTableColumn
                 return;
             }
             this.SetInputFieldValue();
-            if (this.DB2Column.SaveRecord(this.lAdd, FormTableColumn.FormPara.TableName, ref this.TableDBDataset, TableDBAccess))
+            if (this.DB2Column.SaveRecord(this.lAdd, FormPara.TableName, ref this.TableDBDataset, TableDBAccess))
             {
                 MessageBox.Show("Successfully save!", "Save");
                 this.InitInputVariable();
